@@ -91,12 +91,13 @@ namespace Prokonya
             int x = Int32.Parse(Console.ReadLine());
             Console.WriteLine("Введите координату 'y'");
             int y = Int32.Parse(Console.ReadLine());
+            if (x < 0 || x >= game.Size || y < 0 || y >= game.Size) { Console.WriteLine("Координаты вне доски"); return; }
             // Zapolnenie must run after Size is set and before Startpoint, since it allocates the
             // board.
             game.Zapolnenie();
             // Board is indexed [row][column], so y is passed first; the start square gets move 0.
             game.Startpoint(y, x, 0);
-             isClear = game.Trystep(y, x, 1);
+             isClear = game.Size == 1 || game.Trystep(y, x, 1);
             if (isClear) { game.Print(); } else Console.WriteLine("Обход невозможен");
             
 

@@ -45,5 +45,11 @@ namespace Prokonya
             Assert.Equal("Обход невозможен", lines.Last().Trim());
             Assert.DoesNotContain(lines, line => line.Any(char.IsDigit));
         }
+
+        [Fact]
+        public void RejectsStartOffBoard()
+        {
+            Assert.Equal("Координаты вне доски", Run("5\n5\n0\n").Last().Trim());
+        }
     }
 }

@@ -46,7 +46,7 @@ namespace Prokonya
                 }
                 d++;
                 
-            } while (!(success || d == 8));                       
+            } while (!(success || d == dx.Length));                       
             return success;
         }
         

@@ -67,9 +67,9 @@ namespace Prokonya
         }
         public void Zapolnenie()
         {
-            Board = new int[(Size)][];           
+            Board = new int[Size][];           
             for (int i = 0; i < Size; i++)
-                Board[i] = new int[(Size)];
+                Board[i] = new int[Size];
             for (int i = 0; i < Size; i++)
                 for (int j = 0; j < Size; j++)
 
